@@ -1,0 +1,11 @@
+using System;
+using DevExpress.XtraScheduler;
+
+namespace TorviRix
+{
+    class TaskInfo
+    {
+        public RecurrenceType recurrenceType;
+        public DateTime time;
+    }
+}
