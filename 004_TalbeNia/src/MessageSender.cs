@@ -13,6 +13,15 @@ namespace TalbeNia
         SW_SHOWMAXIMIZED = 3,
     }
 
+    public enum Messages
+    {
+        WM_CLOSE = 16,
+
+        WM_SHOWWINDOW = 24,
+
+        WM_ACTIVATEAPP = 28,
+    }
+
     public static class MessageSender
     {
         [DllImport("user32.dll")]

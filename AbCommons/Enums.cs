@@ -1,0 +1,8 @@
+namespace AbCommons.Enums
+{
+    public enum LicenseTypeEnum
+    {
+        None,
+        Professional
+    }
+}
