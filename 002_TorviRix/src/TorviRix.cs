@@ -11,8 +11,8 @@ using DevExpress.XtraScheduler.UI;
 
 using Microsoft.Win32.TaskScheduler;
 
-using CalviRa;
-using ZenviRio;
+using AbFlexTrans;
+using AbSettingsKeeper;
 using TorviRix.Helper;
 
 namespace TorviRix
@@ -112,7 +112,7 @@ namespace TorviRix
         /// <summary>
         /// enables saving of the settings
         /// </summary>
-        public void EnableSettingsKeeper(SettingsKeeper settingsKeeper, string schedulerSettingsKey)
+        public void EnableSettingsKeeper(SettingsKeeper settingsKeeper, string schedulerSettingsKey, string prioritySettingsKey = null)
         {
             // set the settingskeeper
             this.settingsKeeper = settingsKeeper;
@@ -132,7 +132,7 @@ namespace TorviRix
                 this.cmbBoxPriority.DisplayMember = "LocalizedName";
                 this.cmbBoxPriority.ValueMember = "Priority";
                 // This is the preselected priority when the page opens.
-                this.cmbBoxPriority.SelectedValue = System.Diagnostics.ProcessPriorityClass.BelowNormal;
+                this.cmbBoxPriority.SelectedValue = (int)System.Diagnostics.ProcessPriorityClass.BelowNormal;
                 this.cmbBoxPriority.Visible = true;
                 this.lblPriority.Visible = true;
             }

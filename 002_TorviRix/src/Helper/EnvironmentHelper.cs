@@ -1,6 +1,6 @@
 using System.Data;
 
-using CalviRa;
+using AbFlexTrans;
 using System.Diagnostics;
 using DevExpress.XtraScheduler.UI;
 using DevExpress.XtraScheduler;
