@@ -183,13 +183,13 @@ namespace DevExpress.XtraScheduler.UI
 
         public WeeklyRecurrenceControl()
         {
-            Place(new Label(), "labelEvery", "Recur every", 4, 6);
-            weeks = Spin("spinWeeks", 90, 4, 99, (info, value) => info.Periodicity = value);
-            Place(new Label(), "labelWeeks", "week(s) on:", 146, 6);
+            Place(new Label(), "labelEvery", "Recur every", 4, 14);
+            weeks = Spin("spinWeeks", 90, 12, 99, (info, value) => info.Periodicity = value);
+            Place(new Label(), "labelWeeks", "week(s) on:", 146, 14);
             for (int day = 0; day < 7; day++)
             {
                 string name = ((DayOfWeek)day).ToString();
-                dayBoxes[day] = Place(new CheckBox(), "check" + name, name, 4 + 78 * ((day + 6) % 7), 34);
+                dayBoxes[day] = Place(new CheckBox(), "check" + name, name, 4 + 72 * ((day + 6) % 7), 42);
                 dayBoxes[day].CheckedChanged += (s, e) => Edit(info => info.WeekDays = (WeekDays)Enumerable.Range(0, 7)
                     .Where(d => dayBoxes[d].Checked).Sum(d => 1 << d));
             }
