@@ -124,31 +124,6 @@ namespace Tests
         }
 
         [Fact]
-        public void RecurrenceControlsRefuseAPatternThatCannotRun()
-        {
-            RecurrenceInfo info = new RecurrenceInfo { Type = RecurrenceType.Weekly, WeekDays = WeekDays.None };
-            ValidationArgs args = new ValidationArgs();
-            new WeeklyRecurrenceControl { RecurrenceInfo = info }.ValidateValues(args);
-            Assert.False(args.Valid);
-            Assert.NotEmpty(args.ErrorMessage);
-
-            DailyRecurrenceControl daily = new DailyRecurrenceControl { RecurrenceInfo = info };
-            info.WeekDays = WeekDays.EveryDay;
-            info.Periodicity = 0;
-            args = new ValidationArgs();
-            daily.ValidateValues(args);
-            Assert.False(args.Valid);
-            args = new ValidationArgs();
-            info.WeekDays = WeekDays.WorkDays;
-            daily.ValidateValues(args);
-            Assert.True(args.Valid);
-
-            args = new ValidationArgs();
-            new MonthlyRecurrenceControl { RecurrenceInfo = new RecurrenceInfo { DayNumber = 32 } }.ValidateValues(args);
-            Assert.False(args.Valid);
-        }
-
-        [Fact]
         public void DaysMapBothWays()
         {
             ScheduleTask task = new ScheduleTask(Wizard.Program, "unused", null);

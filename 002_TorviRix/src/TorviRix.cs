@@ -131,7 +131,7 @@ namespace TorviRix
                 this.cmbBoxPriority.DataSource = EnvironmentHelper.GetPrioritiesForComboBox(language);
                 this.cmbBoxPriority.DisplayMember = "LocalizedName";
                 this.cmbBoxPriority.ValueMember = "Priority";
-                // This is the preselected priority when the page opens.
+                // This is the preselected priority when the page opens; the table keeps it as its number.
                 this.cmbBoxPriority.SelectedValue = (int)System.Diagnostics.ProcessPriorityClass.BelowNormal;
                 this.cmbBoxPriority.Visible = true;
                 this.lblPriority.Visible = true;
