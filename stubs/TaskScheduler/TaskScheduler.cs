@@ -202,8 +202,7 @@ namespace TaskScheduler
         internal override string Line()
         {
             return string.Format(CultureInfo.InvariantCulture, "{0} {1:yyyy-MM-dd} {2} {3} {4}",
-                this is DailyTrigger ? "Daily" : "Weekly", BeginDate, StartHour, StartMinute, Interval)
-                + (this is WeeklyTrigger ? " " + (short)((WeeklyTrigger)this).WeekDays : "");
+                GetType().Name.Replace("Trigger", ""), BeginDate, StartHour, StartMinute, Interval);
         }
 
         protected string Time
@@ -261,6 +260,11 @@ namespace TaskScheduler
             int week = (dayNumber + (int)BeginDate.DayOfWeek) / 7;
             return WeeksInterval > 0 && week % WeeksInterval == 0
                 && (WeekDays & (DaysOfTheWeek)(1 << (int)day.DayOfWeek)) != 0;
+        }
+
+        internal override string Line()
+        {
+            return base.Line() + " " + (short)WeekDays;
         }
 
         public override string ToString()
