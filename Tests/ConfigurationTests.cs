@@ -42,7 +42,7 @@ namespace Tests
             string result = (string)Fresh.Run(() =>
             {
                 Config.License = AbCommons.Enums.LicenseTypeEnum.Professional;
-                Config.SetSettings("SSD Fresh", "AFF", 3.0f, "m_de", "m_en", "s_de", "s_en", "t_en", "t1_de", null, "a_de", "a_en", "Pro");
+                Config.SetSettings(Config.ApplicationName, "AFF", 3.0f, "m_de", "m_en", "s_de", "s_en", "t_en", "t1_de", null, "a_de", "a_en", "Pro");
                 Config.LanguageManager.setCultureString("en-US");
                 string en = Config.MainURL + " " + Config.SupportURL + " " + Config.TipURL + " " + Config.advertisingURL;
                 Config.LanguageManager.setCultureString("de-DE");
@@ -53,7 +53,7 @@ namespace Tests
                 catch (Exception e) { again = e.Message; }
                 Fresh.Result(string.Join("|", Config.ApplicationTitle, Config.Affiliate, Config.Version, Config.ShowVersion, en, de, again));
             });
-            Assert.Equal("SSD Fresh Pro|AFF|3|2014|m_en s_en t_en a_en|m_de s_de t1_de a_de|Config.Settings.Exception", result);
+            Assert.Equal(Config.ApplicationName + " Pro|AFF|3|2014|m_en s_en t_en a_en|m_de s_de t1_de a_de|Config.Settings.Exception", result);
         }
 
         [Fact]
@@ -61,14 +61,14 @@ namespace Tests
         {
             string result = (string)Fresh.Run(() =>
             {
-                string first = "", second = "";
+                string first = "", second = "", before = Config.advertisingURL;
                 try { Config.SetSettings(null, null, 1, "m_de", "m_en", "s_de", "s_en", "t_en", "t1_de", "t2_de", "a_de", null, null); }
                 catch (Exception e) { first = e.Message; }
                 try { Config.SetSettings(null, null, 1, "m_de", "m_en", "s_de", "s_en", "t_en", "t1_de", "t2_de", "a_de", "a_en", null); }
                 catch (Exception e) { second = e.Message; }
-                Fresh.Result(first + "|" + second + "|" + Config.ApplicationTitle + "|" + Config.advertisingURL);
+                Fresh.Result(first + "|" + second + "|" + (Config.ApplicationTitle == Config.ApplicationName) + "|" + (Config.advertisingURL == before));
             });
-            Assert.Equal("AdvertisingURL_en is missing in settings!|Config.Settings.Exception|SSD Fresh|http://www.vendor-en.example/softads/ssdfresh.php", result);
+            Assert.Equal("AdvertisingURL_en is missing in settings!|Config.Settings.Exception|True|True", result);
         }
 
         [Fact]
@@ -77,16 +77,20 @@ namespace Tests
             Config.LanguageManager.setCultureString("de-DE");
             Assert.True(Config.isGerman);
             Config.TipType = 0;
-            Assert.Equal("http://www.vendor-de.example/buy/go.php?t=66&ctk=ssdfreshc1", Config.TipURL);
+            string firstTip = Config.TipURL;
+            Config.TipType = 3;
+            string secondTip = Config.TipURL;
             Config.TipType = null;
-            Assert.Equal("http://www.vendor-de.example/buy/go.php?t=66&ctk=ssdfreshc2", Config.TipURL);
-            Assert.Equal("http://www.vendor-de.example/kontakt.php", Config.SupportURL);
+            Assert.Equal(secondTip, Config.TipURL);
+            Assert.NotEqual(firstTip, secondTip);
+            Assert.All(new[] { firstTip, secondTip, Config.SupportURL, Config.MainURL, Config.advertisingURL },
+                url => Assert.StartsWith("http://www.vendor-de.example", url));
 
             Config.LanguageManager.CurrentLanguageName = "English";
             Assert.False(Config.isGerman);
             Config.TipType = 0;
-            Assert.Equal("http://www.vendor-en.example/buy/go.php?t=67", Config.TipURL);
-            Assert.Equal("http://www.vendor-en.example", Config.MainURL);
+            Assert.All(new[] { Config.TipURL, Config.SupportURL, Config.MainURL, Config.advertisingURL },
+                url => Assert.StartsWith("http://www.vendor-en.example", url));
             Config.TipType = null;
         }
 

@@ -24,7 +24,7 @@ namespace Tests
                 {
                     for (int i = 0; i < 300 && !File.Exists(Config.PathToLogFile); i++)
                         Thread.Sleep(100);
-                    Assert.Equal("SSD Fresh started in English" + Environment.NewLine, File.ReadAllText(Config.PathToLogFile));
+                    Assert.Equal(Config.ApplicationName + " started in English" + Environment.NewLine, File.ReadAllText(Config.PathToLogFile));
                     Thread.Sleep(500);
                     Assert.False(example.HasExited);
                 }
