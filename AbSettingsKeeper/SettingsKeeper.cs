@@ -20,7 +20,6 @@ namespace AbSettingsKeeper
     /// </summary>
     public class SettingsEntry
     {
-        public string Key { get; set; }
         public string Value { get; set; }
 
         public DateTime? DateValue
@@ -76,7 +75,7 @@ namespace AbSettingsKeeper
             string value;
             if (!entries.TryGetValue(key, out value))
                 return null;
-            return new SettingsEntry { Key = key, Value = value };
+            return new SettingsEntry { Value = value };
         }
 
         public T GetValue<T>(string key, T defaultValue)

@@ -138,7 +138,7 @@ namespace DevExpress.XtraScheduler.UI
             return spin;
         }
 
-        protected static void Show(NumericUpDown spin, int value)
+        protected static void ShowValue(NumericUpDown spin, int value)
         {
             spin.Value = Math.Max(spin.Minimum, Math.Min(spin.Maximum, value));
         }
@@ -165,7 +165,7 @@ namespace DevExpress.XtraScheduler.UI
         {
             everyWeekday.Checked = info.WeekDays == WeekDays.WorkDays;
             everyDays.Checked = !everyWeekday.Checked;
-            Show(days, info.Periodicity);
+            ShowValue(days, info.Periodicity);
         }
 
         public override void ValidateValues(ValidationArgs args)
@@ -201,7 +201,7 @@ namespace DevExpress.XtraScheduler.UI
         {
             for (int day = 0; day < 7; day++)
                 dayBoxes[day].Checked = (info.WeekDays & (WeekDays)(1 << day)) != 0;
-            Show(weeks, info.Periodicity);
+            ShowValue(weeks, info.Periodicity);
         }
 
         public override void ValidateValues(ValidationArgs args)
@@ -230,8 +230,8 @@ namespace DevExpress.XtraScheduler.UI
 
         protected override void ShowInfo(RecurrenceInfo info)
         {
-            Show(dayNumber, info.DayNumber);
-            Show(months, info.Periodicity);
+            ShowValue(dayNumber, info.DayNumber);
+            ShowValue(months, info.Periodicity);
         }
 
         public override void ValidateValues(ValidationArgs args)

@@ -155,17 +155,13 @@ namespace TaskScheduler
         internal static Trigger Parse(string line)
         {
             string[] p = line.Split(' ');
+            if (p[0] == "Logon")
+                return new OnLogonTrigger();
             Func<int, short> at = i => short.Parse(p[i], CultureInfo.InvariantCulture);
             DateTime begin = DateTime.ParseExact(p[1], "yyyy-MM-dd", CultureInfo.InvariantCulture);
-            switch (p[0])
-            {
-                case "Daily":
-                    return new DailyTrigger(at(2), at(3)) { DaysInterval = at(4), BeginDate = begin };
-                case "Weekly":
-                    return new WeeklyTrigger(at(2), at(3), (DaysOfTheWeek)at(5)) { WeeksInterval = at(4), BeginDate = begin };
-                default:
-                    return new OnLogonTrigger();
-            }
+            if (p[0] == "Daily")
+                return new DailyTrigger(at(2), at(3)) { DaysInterval = at(4), BeginDate = begin };
+            return new WeeklyTrigger(at(2), at(3), (DaysOfTheWeek)at(5)) { WeeksInterval = at(4), BeginDate = begin };
         }
     }
 
@@ -282,7 +278,7 @@ namespace TaskScheduler
 
         internal override string Line()
         {
-            return "Logon 0001-01-01";
+            return "Logon";
         }
 
         public override string ToString()
