@@ -26,10 +26,34 @@ namespace DevExpress.XtraEditors
         Vertical
     }
 
+    /// <summary>Sizes its width to its text, unless AutoSizeMode is Vertical: then it keeps its width, wraps, and sizes its height.</summary>
     public class LabelControl : Label
     {
+        private LabelAutoSizeMode autoSizeMode;
+
+        public LabelControl()
+        {
+            AutoSize = true;
+        }
+
         public AppearanceObject Appearance { get; } = new AppearanceObject();
-        public LabelAutoSizeMode AutoSizeMode { get; set; }
+
+        public LabelAutoSizeMode AutoSizeMode
+        {
+            get { return autoSizeMode; }
+            set
+            {
+                autoSizeMode = value;
+                AutoSize = value == LabelAutoSizeMode.Default;
+            }
+        }
+
+        protected override void OnTextChanged(EventArgs e)
+        {
+            base.OnTextChanged(e);
+            if (autoSizeMode == LabelAutoSizeMode.Vertical)
+                Height = GetPreferredSize(new Size(Width, 0)).Height;
+        }
     }
 
     /// <summary>A radio button an item; EditValue is the value of the checked item.</summary>

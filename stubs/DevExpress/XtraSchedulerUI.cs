@@ -1,6 +1,7 @@
 // Stand-in for the DevExpress WinForms controls that 002_TorviRix uses, built on WinForms.
 using System;
 using System.Drawing;
+using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.Utils;
@@ -126,14 +127,16 @@ namespace DevExpress.XtraScheduler.UI
                 control.Text = text;
             control.Location = new Point(x, y);
             control.AutoSize = true;
+            control.Size = control.PreferredSize; // Mono keeps an auto-sized RadioButton at its default width
             Controls.Add(control);
             return control;
         }
 
         protected NumericUpDown Spin(string name, int x, int y, int maximum, Action<RecurrenceInfo, int> change)
         {
-            NumericUpDown spin = Place(new NumericUpDown { Maximum = maximum, Width = 50 }, name, null, x, y);
+            NumericUpDown spin = Place(new NumericUpDown { Maximum = maximum }, name, null, x, y);
             spin.AutoSize = false;
+            spin.Width = 50;
             spin.ValueChanged += (s, e) => Edit(info => change(info, (int)spin.Value));
             return spin;
         }
@@ -153,10 +156,10 @@ namespace DevExpress.XtraScheduler.UI
 
         public DailyRecurrenceControl()
         {
-            everyDays = Place(new RadioButton(), "radioEveryDays", "Every", 4, 6);
-            days = Spin("spinDays", 70, 4, 999, (info, value) => info.Periodicity = value);
-            Place(new Label(), "labelDays", "day(s)", 126, 6);
-            everyWeekday = Place(new RadioButton(), "radioEveryWeekday", "Every weekday", 4, 34);
+            everyDays = Place(new RadioButton(), "radioEveryDays", "Every", 4, 14);
+            days = Spin("spinDays", 70, 12, 999, (info, value) => info.Periodicity = value);
+            Place(new Label(), "labelDays", "day(s)", 126, 14);
+            everyWeekday = Place(new RadioButton(), "radioEveryWeekday", "Every weekday", 4, 42);
             everyWeekday.CheckedChanged += (s, e) =>
                 Edit(info => info.WeekDays = everyWeekday.Checked ? WeekDays.WorkDays : WeekDays.EveryDay);
         }
@@ -183,13 +186,14 @@ namespace DevExpress.XtraScheduler.UI
 
         public WeeklyRecurrenceControl()
         {
-            Place(new Label(), "labelEvery", "Recur every", 4, 14);
-            weeks = Spin("spinWeeks", 90, 12, 99, (info, value) => info.Periodicity = value);
-            Place(new Label(), "labelWeeks", "week(s) on:", 146, 14);
+            Place(new Label(), "labelEvery", "Recur every", 4, 12);
+            weeks = Spin("spinWeeks", 90, 10, 99, (info, value) => info.Periodicity = value);
+            Place(new Label(), "labelWeeks", "week(s) on:", 146, 12);
             for (int day = 0; day < 7; day++)
             {
-                string name = ((DayOfWeek)day).ToString();
-                dayBoxes[day] = Place(new CheckBox(), "check" + name, name, 4 + 72 * ((day + 6) % 7), 42);
+                int column = (day + 6) % 7;
+                dayBoxes[day] = Place(new CheckBox(), "check" + (DayOfWeek)day, CultureInfo.CurrentCulture.DateTimeFormat.DayNames[day],
+                    4 + 108 * (column % 4), 34 + 17 * (column / 4));
                 dayBoxes[day].CheckedChanged += (s, e) => Edit(info => info.WeekDays = (WeekDays)Enumerable.Range(0, 7)
                     .Where(d => dayBoxes[d].Checked).Sum(d => 1 << d));
             }
@@ -221,11 +225,11 @@ namespace DevExpress.XtraScheduler.UI
 
         public MonthlyRecurrenceControl()
         {
-            Place(new Label(), "labelDay", "Day", 4, 6);
-            dayNumber = Spin("spinDayNumber", 40, 4, 31, (info, value) => info.DayNumber = value);
-            Place(new Label(), "labelOfEvery", "of every", 96, 6);
-            months = Spin("spinMonths", 150, 4, 99, (info, value) => info.Periodicity = value);
-            Place(new Label(), "labelMonths", "month(s)", 206, 6);
+            Place(new Label(), "labelDay", "Day", 4, 14);
+            dayNumber = Spin("spinDayNumber", 40, 12, 31, (info, value) => info.DayNumber = value);
+            Place(new Label(), "labelOfEvery", "of every", 96, 14);
+            months = Spin("spinMonths", 150, 12, 99, (info, value) => info.Periodicity = value);
+            Place(new Label(), "labelMonths", "month(s)", 206, 14);
         }
 
         protected override void ShowInfo(RecurrenceInfo info)
