@@ -80,6 +80,22 @@ namespace Tests
         }
 
         [Fact]
+        public void RefusedValuesCreateNothing()
+        {
+            using (Wizard wizard = new Wizard())
+            {
+                wizard.ToTimeplan(1);
+                foreach (DayOfWeek day in Enum.GetValues(typeof(DayOfWeek)))
+                    wizard.Find<CheckBox>("check" + day).Checked = false;
+
+                Assert.True(wizard.CreateShowsMessage());
+                Assert.False(wizard.Task.JobIsScheduled);
+                Assert.Null(wizard.Keeper.GetEntry("Scheduled"));
+                Assert.True(wizard.Find<CheckBox>("checkMonday").Visible);
+            }
+        }
+
+        [Fact]
         public void LogonTaskHasNoNextRun()
         {
             using (Wizard wizard = new Wizard())
@@ -147,10 +163,11 @@ namespace Tests
             Assert.Null(task.GetAppointment(controller));
             Assert.Null(task.GetTaskInfo());
 
-            task.CreateTask(new WeeklyTrigger(3, 30, DaysOfTheWeek.Tuesday | DaysOfTheWeek.Saturday));
+            task.CreateTask(new WeeklyTrigger(3, 30, DaysOfTheWeek.Tuesday | DaysOfTheWeek.Saturday) { WeeksInterval = 2 });
             Appointment weekly = task.GetAppointment(controller);
             Assert.Equal(RecurrenceType.Weekly, weekly.RecurrenceInfo.Type);
             Assert.Equal(WeekDays.Tuesday | WeekDays.Saturday, weekly.RecurrenceInfo.WeekDays);
+            Assert.Equal(2, weekly.RecurrenceInfo.Periodicity);
             Assert.Equal(task.GetNextRunTime(), weekly.Start);
 
             task.CreateTask(new DailyTrigger(22, 5) { DaysInterval = 3 });
@@ -166,6 +183,33 @@ namespace Tests
             Assert.True(task.JobIsScheduled);
             ScheduleTask.RemoveJobFromScheduler(name);
             Assert.False(ScheduleTask.StaticJobIsScheduled(name));
+            Assert.False(task.JobIsScheduled);
+        }
+
+        [Fact]
+        public void MonthlyAndYearlyAppointmentsKeepTheirDays()
+        {
+            ScheduleTask task = new ScheduleTask(Wizard.Program, "Task " + Guid.NewGuid(), null);
+            Appointment monthly = new Appointment(AppointmentType.Pattern) { Start = HalfPastThree };
+            monthly.RecurrenceInfo.Type = RecurrenceType.Monthly;
+            monthly.RecurrenceInfo.DayNumber = 17;
+            monthly.RecurrenceInfo.Periodicity = 3;
+            task.CreateTaskByAppointment(monthly);
+            Assert.Equal("At 03:30 on day 17 of " + task.GetMonthsByPeriodicity(3), task.GetTaskInfo());
+            Assert.Equal(17, task.GetNextRunTime().Value.Day);
+
+            monthly.RecurrenceInfo.Type = RecurrenceType.Yearly;
+            monthly.RecurrenceInfo.Month = 2;
+            task.CreateTaskByAppointment(monthly);
+            Assert.Equal("At 03:30 on day 17 of February", task.GetTaskInfo());
+            task.RemoveScheduleJob();
+        }
+
+        [Fact]
+        public void FailedSaveIsThrown()
+        {
+            ScheduleTask task = new ScheduleTask(Wizard.Program, "No such folder/Task", null);
+            Assert.ThrowsAny<System.IO.IOException>(() => task.CreateLogonTask());
             Assert.False(task.JobIsScheduled);
         }
 

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 using AbSettingsKeeper;
 using AbSettingsKeeper.Managers;
@@ -54,6 +55,28 @@ namespace Tests
             Find<DevExpress.XtraEditors.TimeEdit>("timeEdit1").EditValue = time;
             Click("btnTimeplan2Next");
             Click("btnCreateSchedule");
+        }
+
+        /// <summary>Clicks Create on the last page; tells whether a message box opened, and closes it.</summary>
+        public bool CreateShowsMessage()
+        {
+            bool shown = false;
+            using (Timer timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += (sender, e) =>
+                {
+                    Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != form);
+                    if (box != null)
+                    {
+                        shown = true;
+                        box.Close();
+                    }
+                };
+                timer.Start();
+                Click("btnTimeplan2Next");
+                Click("btnCreateSchedule");
+            }
+            return shown;
         }
 
         public void Dispose()

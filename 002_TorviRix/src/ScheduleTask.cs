@@ -43,6 +43,7 @@ namespace TorviRix
                 }
                 else
                 {
+                    job.Close();
                     return true;
                 }
             }
@@ -59,6 +60,7 @@ namespace TorviRix
             {
                 ScheduledTasks st = new ScheduledTasks();
                 job = st.OpenTask(taskName);
+                st.Dispose();
             }
             catch
             {
@@ -70,6 +72,7 @@ namespace TorviRix
             }
             else
             {
+                job.Close();
                 return true;
             }
         }
@@ -142,9 +145,12 @@ namespace TorviRix
             }
             if (job.Triggers[0] == null)
             {
+                job.Close();
                 return null;
             }
-            return job.Triggers[0].ToString();
+            string info = job.Triggers[0].ToString();
+            job.Close();
+            return info;
         }
 
         /// <summary>
@@ -169,10 +175,13 @@ namespace TorviRix
 
             if (job.Triggers[0].GetType() == typeof(OnLogonTrigger))
             {
+                job.Close();
                 return null;
             }
 
-            return job.NextRunTime;
+            DateTime nextRunTime = job.NextRunTime;
+            job.Close();
+            return nextRunTime;
         }
 
         /// <summary>
@@ -198,10 +207,13 @@ namespace TorviRix
 
             if (job.Triggers[0].GetType() == typeof(OnLogonTrigger))
             {
+                job.Close();
                 return null;
             }
 
-            return job.GetMostRecentRunTime();
+            DateTime mostRecentRunTime = job.GetMostRecentRunTime();
+            job.Close();
+            return mostRecentRunTime;
         }
 
         /// <summary>
@@ -255,18 +267,22 @@ namespace TorviRix
                 ri.Start = job.NextRunTime;
                 ri.Type = RecurrenceType.Weekly;
                 ri.WeekDays = GetWeekDays(wt.WeekDays);
+                ri.Periodicity = wt.WeeksInterval;
             }
             else if (job.Triggers[0].GetType() == typeof(OnLogonTrigger))
             {
+                job.Close();
                 controller.RemoveRecurrence();
                 return null;
             }
             else
             {
+                job.Close();
                 controller.RemoveRecurrence();
                 return null;
             }
 
+            job.Close();
             return appointment;
 
         }
@@ -309,7 +325,12 @@ namespace TorviRix
                     weeklyTrigger.WeeksInterval = ((short)appointment.RecurrenceInfo.Periodicity);
                     trigger = weeklyTrigger;
                     break;
-                
+                case RecurrenceType.Monthly:
+                    trigger = new MonthlyTrigger((short)appointment.Start.Hour, (short)appointment.Start.Minute, new int[] { appointment.RecurrenceInfo.DayNumber }, GetMonthsByPeriodicity(appointment.RecurrenceInfo.Periodicity));
+                    break;
+                case RecurrenceType.Yearly:
+                    trigger = new MonthlyTrigger((short)appointment.Start.Hour, (short)appointment.Start.Minute, new int[] { appointment.RecurrenceInfo.DayNumber }, GetMonthOfTheYear(appointment.RecurrenceInfo.Month));
+                    break;
             }
 
             TaskFlags? defEnteredTaskFlags = null;
@@ -382,11 +403,10 @@ namespace TorviRix
                 }
                 
                 job.Save();
-                job.Close();
             }
-            catch
+            finally
             {
-                
+                job.Close();
             }
         }
 

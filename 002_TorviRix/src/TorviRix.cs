@@ -381,7 +381,8 @@ namespace TorviRix
 
         /// <summary>
         /// This creates either the timeplan task or the logon task, records the choice in settings,
-        /// and returns to the welcome page.
+        /// and returns to the welcome page. Recurrence values that fail the checks are shown in a message
+        /// box instead, nothing is created, and the time plan page opens again to correct them.
         /// </summary>
         private void btn_Click(object sender, EventArgs e)
         {
@@ -406,8 +407,8 @@ namespace TorviRix
             // if there is an logon task, remove it
             if (logonScheduleTask != null)
             {
-                // The logon task is always removed first. It is recreated only on the timeplan
-                // path, while the logon path replaces it with the main logon task.
+                // The logon task is always removed first. It is recreated only when a timeplan task
+                // is created, while the logon path replaces it with the main logon task.
                 logonScheduleTask.RemoveScheduleJob();
             }
 
@@ -425,6 +426,8 @@ namespace TorviRix
                     if (!valArgs.Valid)
                     {
                         MessageBox.Show(this, valArgs.ErrorMessage, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Question);
+                        tabControlScheduler.SelectedTabPage = tabPageTimeplan2;
+                        return;
                     }
                     else
                     {
@@ -447,6 +450,8 @@ namespace TorviRix
                 else
                 {
                     MessageBox.Show(this, valArgs.ErrorMessage, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Question);
+                    tabControlScheduler.SelectedTabPage = tabPageTimeplan2;
+                    return;
                 }
 
                 // create a task

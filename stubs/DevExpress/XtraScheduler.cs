@@ -42,7 +42,8 @@ namespace DevExpress.XtraScheduler
     {
         Daily,
         Weekly,
-        Monthly
+        Monthly,
+        Yearly
     }
 
     [Flags]
@@ -74,6 +75,7 @@ namespace DevExpress.XtraScheduler
         private int periodicity = 1;
         private WeekOfMonth weekOfMonth;
         private int dayNumber = 1;
+        private int month = 1;
 
         internal event EventHandler Changed;
 
@@ -83,6 +85,7 @@ namespace DevExpress.XtraScheduler
         public int Periodicity { get { return periodicity; } set { Set(ref periodicity, value); } }
         public WeekOfMonth WeekOfMonth { get { return weekOfMonth; } set { Set(ref weekOfMonth, value); } }
         public int DayNumber { get { return dayNumber; } set { Set(ref dayNumber, value); } }
+        public int Month { get { return month; } set { Set(ref month, value); } }
 
         private void Set<T>(ref T field, T value)
         {
@@ -92,7 +95,7 @@ namespace DevExpress.XtraScheduler
 
         internal RecurrenceInfo Clone()
         {
-            return new RecurrenceInfo { type = type, weekDays = weekDays, start = start, periodicity = periodicity, weekOfMonth = weekOfMonth, dayNumber = dayNumber };
+            return new RecurrenceInfo { type = type, weekDays = weekDays, start = start, periodicity = periodicity, weekOfMonth = weekOfMonth, dayNumber = dayNumber, month = month };
         }
     }
 

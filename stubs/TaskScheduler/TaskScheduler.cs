@@ -48,7 +48,7 @@ namespace TaskScheduler
         December = 2048
     }
 
-    public class ScheduledTasks
+    public class ScheduledTasks : IDisposable
     {
         private readonly string folder = Path.Combine(
             Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "TaskScheduler");
@@ -79,6 +79,11 @@ namespace TaskScheduler
                 return false;
             File.Delete(FileOf(name));
             return true;
+        }
+
+        /// <summary>Holds nothing open: the tasks are files, read and written whole.</summary>
+        public void Dispose()
+        {
         }
     }
 
@@ -161,6 +166,8 @@ namespace TaskScheduler
             DateTime begin = DateTime.ParseExact(p[1], "yyyy-MM-dd", CultureInfo.InvariantCulture);
             if (p[0] == "Daily")
                 return new DailyTrigger(at(2), at(3)) { DaysInterval = at(4), BeginDate = begin };
+            if (p[0] == "Monthly")
+                return new MonthlyTrigger(at(2), at(3), p[6].Split(',').Select(int.Parse).ToArray(), (MonthsOfTheYear)at(5)) { BeginDate = begin };
             return new WeeklyTrigger(at(2), at(3), (DaysOfTheWeek)at(5)) { WeeksInterval = at(4), BeginDate = begin };
         }
     }
@@ -266,6 +273,41 @@ namespace TaskScheduler
         public override string ToString()
         {
             return Time + (WeeksInterval == 1 ? " every week" : " every " + WeeksInterval + " weeks") + " on " + WeekDays;
+        }
+    }
+
+    /// <summary>A trigger on days of the month, in the months given.</summary>
+    public class MonthlyTrigger : StartableTrigger
+    {
+        public MonthlyTrigger(short hour, short minutes, int[] daysOfMonth, MonthsOfTheYear months)
+            : base(hour, minutes)
+        {
+            Days = daysOfMonth;
+            Months = months;
+        }
+
+        public int[] Days { get; private set; }
+        public MonthsOfTheYear Months { get; private set; }
+
+        /// <summary>A year in weeks, so that the search for the next run passes every month.</summary>
+        protected override short Interval
+        {
+            get { return 53; }
+        }
+
+        protected override bool RunsOn(DateTime day, int dayNumber)
+        {
+            return (Months & (MonthsOfTheYear)(1 << (day.Month - 1))) != 0 && Days.Contains(day.Day);
+        }
+
+        internal override string Line()
+        {
+            return base.Line() + " " + (short)Months + " " + string.Join(",", Days);
+        }
+
+        public override string ToString()
+        {
+            return Time + " on day " + string.Join(", ", Days) + " of " + Months;
         }
     }
 
