@@ -126,17 +126,19 @@ namespace Tests
         }
 
         [Fact]
-        public void UnknownCultureSavesEnglishButKeepsTheLanguage()
+        public void CultureFallsBackToItsLanguageElseEnglish()
         {
             SettingsKeeper keeper = NewKeeper();
             LanguageManager manager = new LanguageManager(keeper);
-            manager.setCultureString("de-DE");
+            manager.setCultureString("en-US");
             int raised = 0;
             manager.languageChanged += () => raised++;
 
-            Assert.False(manager.setCultureString("xx-XX"));
+            Assert.True(manager.setCultureString("de-AT"));
             Assert.Equal("de-DE", manager.getCultureString());
-            Assert.Equal(0, raised);
+            Assert.False(manager.setCultureString("xx-XX"));
+            Assert.Equal("en-US", manager.getCultureString());
+            Assert.Equal(2, raised);
             Assert.Equal("en-US", new LanguageManager(keeper).getCultureString());
         }
 

@@ -149,7 +149,7 @@ namespace Configuration
             LanguageInfo englisch = null;
             foreach (LanguageInfo l in flex.AllLanguages)
             {
-                if (l.LanguageCultureName == info)
+                if (l.LanguageCultureName == info.Split('-')[0])
                 {
                     languageInfo = l;
                     if (flex != null && settingKeeper != null)
@@ -167,11 +167,10 @@ namespace Configuration
                     englisch = l;
                 }
             }
-            // English is only saved to the settings here, not made the active language, and no
-            // event is raised; the call still returns false.
+            // English is made the active language, saved and announced; the call still returns false.
             if (englisch != null)
             {
-                flex.SaveLanguage(settingKeeper, englisch);
+                LanguageInfo = englisch;
                 return false;
             }
             return false;
