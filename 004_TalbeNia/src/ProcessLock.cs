@@ -23,9 +23,10 @@ namespace TalbeNia
 
             if (created)
             {
-                // Only the creator owns the mutex, so only it releases it; releasing from another
-                // thread throws.
+                // Only the creator owns the mutex, so only it releases it before closing it;
+                // releasing from another thread throws.
                 mutex.ReleaseMutex();
+                mutex.Close();
                 mutex = null;
                 created = false;
             }
