@@ -1,4 +1,4 @@
-// Stand-in for the DevExpress WinForms controls that 002_TorviRix uses, built on WinForms.
+// Stand-in for the DevExpress WinForms controls that TorviRix uses, built on WinForms.
 using System.Drawing;
 
 namespace DevExpress.Utils
