@@ -27,10 +27,9 @@ namespace TalbeNia
                 return false;
             }
 
-            int showWindowMessageId = 24;
             // Shows a hidden form before restoring it; returning true marks the message as
             // consumed.
-            if (m.Msg == showWindowMessageId)
+            if (m.Msg == (int)Messages.WM_SHOWWINDOW)
             {
                 try
                 {
@@ -49,9 +48,8 @@ namespace TalbeNia
                 }
             }
 
-            int ShowMeMessageId = 28;
             // Same as above but without Show, so a hidden form stays hidden.
-            if (m.Msg == ShowMeMessageId)
+            if (m.Msg == (int)Messages.WM_ACTIVATEAPP)
             {
                 try
                 {
@@ -71,8 +69,7 @@ namespace TalbeNia
 
             // Even after a successful Close the method falls through and returns false, so the
             // message still goes to normal dispatch.
-            int closeMessageId = 16;
-            if (m.Msg == closeMessageId)
+            if (m.Msg == (int)Messages.WM_CLOSE)
             {
                 try
                 {

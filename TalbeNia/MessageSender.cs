@@ -57,7 +57,7 @@ namespace TalbeNia
 
         public static void Close(int handle)
         {
-            SendMessage(handle, 16, 0, 0);
+            SendMessage(handle, (int)Messages.WM_CLOSE, 0, 0);
         }
 
         public static void Minimize(int handle)
@@ -97,8 +97,6 @@ namespace TalbeNia
         /// </summary>
         public static void sendActivateToFirstInstance()
         {
-            int showme = 28;
-
             Process current = Process.GetCurrentProcess();
             string processName = current.ProcessName;
             Process[] processes = Process.GetProcessesByName(processName);
@@ -111,7 +109,7 @@ namespace TalbeNia
                     {
                         // The return value is ignored; threads without a message queue simply drop
                         // the post.
-                        PostThreadMessage(thread.Id, showme, 0, 0);
+                        PostThreadMessage(thread.Id, (int)Messages.WM_ACTIVATEAPP, 0, 0);
                     }
                 }
             }
@@ -123,16 +121,13 @@ namespace TalbeNia
         /// </summary>
         public static void sendCloseToFirstInstance(string processName)
         {
-            int close = 16;
-
-            string processname = processName;
-            Process[] processes = Process.GetProcessesByName(processname);
+            Process[] processes = Process.GetProcessesByName(processName);
 
             foreach (Process process in processes)
             {
                 foreach (ProcessThread thread in process.Threads)
                 {
-                    PostThreadMessage(thread.Id, close, 0, 0);
+                    PostThreadMessage(thread.Id, (int)Messages.WM_CLOSE, 0, 0);
                 }
             }
         }
