@@ -425,7 +425,7 @@ namespace TorviRix
             {
                 if (sumMonth >= periodicity)
                 {
-                    months = (MonthsOfTheYear)(short)(months | GetMonthOfTheYear(month));
+                    months = months | GetMonthOfTheYear(month);
                     month = month + periodicity;
                     sumMonth = 0;
                 }
@@ -481,31 +481,31 @@ namespace TorviRix
             DaysOfTheWeek days = DaysOfTheWeek.None;
             if ((weekDays & WeekDays.Monday) == WeekDays.Monday)
             {
-                days = (DaysOfTheWeek)(short)(days | DaysOfTheWeek.Monday);
+                days = days | DaysOfTheWeek.Monday;
             }
             if ((weekDays & WeekDays.Tuesday) == WeekDays.Tuesday)
             {
-                days = (DaysOfTheWeek)(short)(days | DaysOfTheWeek.Tuesday);
+                days = days | DaysOfTheWeek.Tuesday;
             }
             if ((weekDays & WeekDays.Wednesday) == WeekDays.Wednesday)
             {
-                days = (DaysOfTheWeek)(short)(days | DaysOfTheWeek.Wednesday);
+                days = days | DaysOfTheWeek.Wednesday;
             }
             if ((weekDays & WeekDays.Thursday) == WeekDays.Thursday)
             {
-                days = (DaysOfTheWeek)(short)(days | DaysOfTheWeek.Thursday);
+                days = days | DaysOfTheWeek.Thursday;
             }
             if ((weekDays & WeekDays.Friday) == WeekDays.Friday)
             {
-                days = (DaysOfTheWeek)(short)(days | DaysOfTheWeek.Friday);
+                days = days | DaysOfTheWeek.Friday;
             }
             if ((weekDays & WeekDays.Saturday) == WeekDays.Saturday)
             {
-                days = (DaysOfTheWeek)(short)(days | DaysOfTheWeek.Saturday);
+                days = days | DaysOfTheWeek.Saturday;
             }
             if ((weekDays & WeekDays.Sunday) == WeekDays.Sunday)
             {
-                days = (DaysOfTheWeek)(short)(days | DaysOfTheWeek.Sunday);
+                days = days | DaysOfTheWeek.Sunday;
             }
             return days;
         }
@@ -518,31 +518,31 @@ namespace TorviRix
         public WeekDays GetWeekDays(DaysOfTheWeek weekDays)
         {
             WeekDays days = WeekDays.None;
-            if ((short)(weekDays & DaysOfTheWeek.Monday) == (short)DaysOfTheWeek.Monday)
+            if ((weekDays & DaysOfTheWeek.Monday) == DaysOfTheWeek.Monday)
             {
                 days = days | WeekDays.Monday;
             }
-            if ((short)(weekDays & DaysOfTheWeek.Tuesday) == (short)DaysOfTheWeek.Tuesday)
+            if ((weekDays & DaysOfTheWeek.Tuesday) == DaysOfTheWeek.Tuesday)
             {
                 days = days | WeekDays.Tuesday;
             }
-            if ((short)(weekDays & DaysOfTheWeek.Wednesday) == (short)DaysOfTheWeek.Wednesday)
+            if ((weekDays & DaysOfTheWeek.Wednesday) == DaysOfTheWeek.Wednesday)
             {
                 days = days | WeekDays.Wednesday;
             }
-            if ((short)(weekDays & DaysOfTheWeek.Thursday) == (short)DaysOfTheWeek.Thursday)
+            if ((weekDays & DaysOfTheWeek.Thursday) == DaysOfTheWeek.Thursday)
             {
                 days = days | WeekDays.Thursday;
             }
-            if ((short)(weekDays & DaysOfTheWeek.Friday) == (short)DaysOfTheWeek.Friday)
+            if ((weekDays & DaysOfTheWeek.Friday) == DaysOfTheWeek.Friday)
             {
                 days = days | WeekDays.Friday;
             }
-            if ((short)(weekDays & DaysOfTheWeek.Saturday) == (short)DaysOfTheWeek.Saturday)
+            if ((weekDays & DaysOfTheWeek.Saturday) == DaysOfTheWeek.Saturday)
             {
                 days = days | WeekDays.Saturday;
             }
-            if ((short)(weekDays & DaysOfTheWeek.Sunday) == (short)DaysOfTheWeek.Sunday)
+            if ((weekDays & DaysOfTheWeek.Sunday) == DaysOfTheWeek.Sunday)
             {
                 days = days | WeekDays.Sunday;
             }
