@@ -161,7 +161,7 @@ namespace TorviRix
             this.btnWelcomeNext.Size = new System.Drawing.Size(173, 45);
             this.btnWelcomeNext.TabIndex = 1;
             this.btnWelcomeNext.Text = "Schedule EasyClean";
-            this.btnWelcomeNext.Click += new System.EventHandler(this.simpleButton1_Click);
+            this.btnWelcomeNext.Click += new System.EventHandler(this.btnWelcomeNext_Click);
             // 
             // lblCurrentRecurrence
             // 
@@ -352,7 +352,7 @@ namespace TorviRix
             this.btnTimeplan2Back.Size = new System.Drawing.Size(116, 30);
             this.btnTimeplan2Back.TabIndex = 14;
             this.btnTimeplan2Back.Text = "<< Back";
-            this.btnTimeplan2Back.Click += new System.EventHandler(this.simpleButton1_Click_1);
+            this.btnTimeplan2Back.Click += new System.EventHandler(this.btnTimeplan2Back_Click);
             // 
             // btnTimeplan2Next
             // 
@@ -362,7 +362,7 @@ namespace TorviRix
             this.btnTimeplan2Next.Size = new System.Drawing.Size(116, 55);
             this.btnTimeplan2Next.TabIndex = 13;
             this.btnTimeplan2Next.Text = "Next >>";
-            this.btnTimeplan2Next.Click += new System.EventHandler(this.btnTimePlanNext_Click);
+            this.btnTimeplan2Next.Click += new System.EventHandler(this.btnTimeplan2Next_Click);
             // 
             // lblTime
             // 
@@ -491,7 +491,7 @@ namespace TorviRix
             this.btnCreateSchedule.Size = new System.Drawing.Size(197, 55);
             this.btnCreateSchedule.TabIndex = 5;
             this.btnCreateSchedule.Text = "Create Schedule Task";
-            this.btnCreateSchedule.Click += new System.EventHandler(this.btn_Click);
+            this.btnCreateSchedule.Click += new System.EventHandler(this.btnCreateSchedule_Click);
             // 
             // pictureBox2
             // 

@@ -20,7 +20,7 @@ namespace TorviRix
     public partial class TorviRix : DevExpress.XtraEditors.XtraUserControl
     {
         // Use the log4net library (logging class)
-        private static readonly ILog log = LogManager.GetLogger("CalviRaLogger");
+        private static readonly ILog log = LogManager.GetLogger("AbFlexTransLogger");
         // language-object, for language-specific output
         private LanguageInfo language = null;
         private string langSpecificDescription = null;
@@ -65,7 +65,7 @@ namespace TorviRix
             // set current time 
             schedulerControl1.Start = System.DateTime.Now;
             // The time editor shows only HH:mm, but the full DateTime, including today's date,
-            // becomes the pattern start in btn_Click.
+            // becomes the pattern start in btnCreateSchedule_Click.
             timeEdit1.EditValue = System.DateTime.Now;
 
             // build an empty appointment
@@ -84,8 +84,6 @@ namespace TorviRix
             this.language = language;
             this.langSpecificDescription = langSpecificDescription;
             this.langFireButton = langFireButton;
-
-            this.settingsKeeper = settingsKeeper;
 
             // remember the path to the application file
             this.applicationPath = applicationPath;
@@ -116,14 +114,15 @@ namespace TorviRix
         {
             // set the settingskeeper
             this.settingsKeeper = settingsKeeper;
-            // A null key makes both btn_Click and btnRemoveSchedule_Click use "TorviRix.Scheduled".
+            // A null key makes both btnCreateSchedule_Click and btnRemoveSchedule_Click use
+            // "TorviRix.Scheduled".
             this.schedulerSettingsKey = schedulerSettingsKey;
 
             // check if priority is initialized
             this.prioritySettingsKey = prioritySettingsKey;
             // The combo is filled only when both a priority key and a language are present.
-            // btn_Click reads its SelectedValue as a ProcessPriorityClass whenever a priority key
-            // is set.
+            // btnCreateSchedule_Click reads its SelectedValue as a ProcessPriorityClass whenever a
+            // priority key is set.
             if (this.prioritySettingsKey != null && language != null)
             {
                 // DisplayMember and ValueMember bind by property name, so they must match
@@ -217,7 +216,7 @@ namespace TorviRix
             // fill the recurrence controls.
             this.dailyRecurrenceControl1.RecurrenceInfo = rinfo;
             // All three controls share one RecurrenceInfo, so whichever one is shown edits the
-            // same rinfo that btn_Click applies.
+            // same rinfo that btnCreateSchedule_Click applies.
             this.weeklyRecurrenceControl1.RecurrenceInfo = rinfo;
             this.monthlyRecurrenceControl1.RecurrenceInfo = rinfo;
         }
@@ -311,8 +310,8 @@ namespace TorviRix
 
         private void ResetAppointment()
         {
-            // Clearing the flag makes the next btn_Click add the rebuilt appointment, so storage
-            // holds at most this one appointment.
+            // Clearing the flag makes the next btnCreateSchedule_Click add the rebuilt appointment, so
+            // storage holds at most this one appointment.
             appointmentAdded = false;
 
             this.schedulerStorage1.Appointments.Clear();
@@ -320,14 +319,14 @@ namespace TorviRix
             this.controller = null;
             this.rinfo = null;
             this.patternCopy = null;
-            // A null control is what btn_Click takes as the logon choice, so leaving the wizard
-            // without passing the timeplan pages creates a logon task.
+            // A null control is what btnCreateSchedule_Click takes as the logon choice, so leaving the
+            // wizard without passing the timeplan pages creates a logon task.
             this.currentRecurrenceControl = null;
             this.BuildAppointment();
         }
 
         // forward to plan
-        private void simpleButton1_Click(object sender, EventArgs e)
+        private void btnWelcomeNext_Click(object sender, EventArgs e)
         {
             tabControlScheduler.SelectedTabPage = tabFirst;
             // Every pass through the wizard starts from a fresh appointment and a null recurrence
@@ -362,13 +361,13 @@ namespace TorviRix
         }
 
         // forward to third page
-        private void btnTimePlanNext_Click(object sender, EventArgs e)
+        private void btnTimeplan2Next_Click(object sender, EventArgs e)
         {
             tabControlScheduler.SelectedTabPage = tabFinish;
         }
 
         // back to forth page
-        private void simpleButton1_Click_1(object sender, EventArgs e)
+        private void btnTimeplan2Back_Click(object sender, EventArgs e)
         {
             tabControlScheduler.SelectedTabPage = tabTimeplan1;
         }
@@ -384,7 +383,7 @@ namespace TorviRix
         /// and returns to the welcome page. Recurrence values that fail the checks are shown in a message
         /// box instead, nothing is created, and the time plan page opens again to correct them.
         /// </summary>
-        private void btn_Click(object sender, EventArgs e)
+        private void btnCreateSchedule_Click(object sender, EventArgs e)
         {
             // only set when the taskname and argument could be set
 
@@ -608,7 +607,7 @@ namespace TorviRix
                 }
                 else
                 {
-                    // This must match the default key used in btn_Click.
+                    // This must match the default key used in btnCreateSchedule_Click.
                     key = "TorviRix.Scheduled";
                 }
                 // The entry is removed rather than set to another value, so any value other than a
