@@ -45,7 +45,7 @@ namespace Configuration
         /// <summary>
         /// Guards SetSettings against a second call; it is never reset.
         /// </summary>
-        private static int i = 0;
+        private static int setSettingsCalls = 0;
 
         public static string Affiliate
         {
@@ -136,7 +136,7 @@ namespace Configuration
                 {
                     // Only tip type 0 selects the first German tip; null and every other value
                     // select the second.
-                    if (TipType != null && (int)TipType == 0)
+                    if (TipType == 0)
                         return tipURL_de;
                     return tipURL_de2;
                 }
@@ -217,11 +217,9 @@ namespace Configuration
         {
             get
             {
-                decimal result = Convert.ToDecimal(version);
                 // The displayed version is the stored version plus 2011; for example 3.0 is shown
                 // as 2014.
-                decimal result2 = result + 2011;
-                return result2;
+                return Convert.ToDecimal(version) + 2011;
             }
         }
         public static float fVersion

@@ -11,11 +11,11 @@ namespace Configuration
             string support_de, string support_en, string tip_en, string tip1_de, string tip2_de,
             string adv_de, string adv_en, string proAppender)
         {           
-            // SetSettings may run only once per process; the counter i is raised before any check,
-            // so a call that throws on a missing URL still blocks every later call.
-            if (i != 0)
+            // SetSettings may run only once per process; the counter setSettingsCalls is raised before
+            // any check, so a call that throws on a missing URL still blocks every later call.
+            if (setSettingsCalls != 0)
                 throw new Exception("Config.Settings.Exception");
-            i++;
+            setSettingsCalls++;
             
             if (!string.IsNullOrEmpty(overrideAffiliate))
                 affiliate = overrideAffiliate;
@@ -117,11 +117,11 @@ namespace Configuration
             {
                 // The update date stays DateTime.MinValue when no entry or no date value is
                 // stored.
-                var se1 = SettingsKeeper.GetEntry("UpdateDate");
+                var updateDateEntry = SettingsKeeper.GetEntry("UpdateDate");
 
-                if (se1 != null)
-                    if (se1.DateValue != null)
-                        update = (DateTime) se1.DateValue;
+                if (updateDateEntry != null)
+                    if (updateDateEntry.DateValue != null)
+                        update = (DateTime) updateDateEntry.DateValue;
 
                 updateCheck = SettingsKeeper.GetValue("UpdateCheck", true);
 
@@ -129,14 +129,14 @@ namespace Configuration
 
                 // tipType is read back as a string and parsed; text that is not an integer leaves
                 // tipType null instead of failing startup.
-                var tmp_tipType = SettingsKeeper.GetValue("tipType", (string)null);
-                if (!string.IsNullOrEmpty(tmp_tipType))
+                var savedTipType = SettingsKeeper.GetValue("tipType", (string)null);
+                if (!string.IsNullOrEmpty(savedTipType))
                 {
                     try
                     {
-                        tipType = Int32.Parse(tmp_tipType);
+                        tipType = Int32.Parse(savedTipType);
                     }
-                    catch (Exception ex)
+                    catch (Exception)
                     {
                         tipType = null;
                     }
