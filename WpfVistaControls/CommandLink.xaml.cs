@@ -38,9 +38,9 @@ namespace WpfVistaControls
         {
             if (this.IsEnabled)
             {
-                image3.Visibility = Visibility.Hidden;
-                image1.Visibility = Visibility.Hidden;
-                image2.Visibility = Visibility.Visible;	
+                imageDisabled.Visibility = Visibility.Hidden;
+                imageNormal.Visibility = Visibility.Hidden;
+                imageHover.Visibility = Visibility.Visible;	
             }
         }
 
@@ -48,17 +48,17 @@ namespace WpfVistaControls
         {
             if (this.IsEnabled)
             {
-                image3.Visibility = Visibility.Hidden;
-                image1.Visibility = Visibility.Visible;
-                image2.Visibility = Visibility.Hidden;
+                imageDisabled.Visibility = Visibility.Hidden;
+                imageNormal.Visibility = Visibility.Visible;
+                imageHover.Visibility = Visibility.Hidden;
             }
             else
             {
                 // Leaving while disabled still forces the disabled image, in case the state
                 // changed while hovering.
-                image3.Visibility = Visibility.Visible;
-                image1.Visibility = Visibility.Hidden;
-                image2.Visibility = Visibility.Hidden;
+                imageDisabled.Visibility = Visibility.Visible;
+                imageNormal.Visibility = Visibility.Hidden;
+                imageHover.Visibility = Visibility.Hidden;
             }
         }
 
@@ -70,15 +70,15 @@ namespace WpfVistaControls
         {
             if (this.IsEnabled)
             {
-                image3.Visibility = Visibility.Hidden;
-                image1.Visibility = Visibility.Visible;
-                image2.Visibility = Visibility.Hidden;
+                imageDisabled.Visibility = Visibility.Hidden;
+                imageNormal.Visibility = Visibility.Visible;
+                imageHover.Visibility = Visibility.Hidden;
             }
             else
             {
-                image3.Visibility = Visibility.Visible;
-                image1.Visibility = Visibility.Hidden;
-                image2.Visibility = Visibility.Hidden;
+                imageDisabled.Visibility = Visibility.Visible;
+                imageNormal.Visibility = Visibility.Hidden;
+                imageHover.Visibility = Visibility.Hidden;
             }
         }
     }
