@@ -143,14 +143,18 @@ namespace TorviRix
             {
                 return null;
             }
-            if (job.Triggers[0] == null)
+            try
+            {
+                if (job.Triggers[0] == null)
+                {
+                    return null;
+                }
+                return job.Triggers[0].ToString();
+            }
+            finally
             {
                 job.Close();
-                return null;
             }
-            string info = job.Triggers[0].ToString();
-            job.Close();
-            return info;
         }
 
         /// <summary>
@@ -173,15 +177,19 @@ namespace TorviRix
                 return null;
             }
 
-            if (job.Triggers[0].GetType() == typeof(OnLogonTrigger))
+            try
+            {
+                if (job.Triggers[0].GetType() == typeof(OnLogonTrigger))
+                {
+                    return null;
+                }
+
+                return job.NextRunTime;
+            }
+            finally
             {
                 job.Close();
-                return null;
             }
-
-            DateTime nextRunTime = job.NextRunTime;
-            job.Close();
-            return nextRunTime;
         }
 
         /// <summary>
@@ -205,15 +213,19 @@ namespace TorviRix
                 return null;
             }
 
-            if (job.Triggers[0].GetType() == typeof(OnLogonTrigger))
+            try
+            {
+                if (job.Triggers[0].GetType() == typeof(OnLogonTrigger))
+                {
+                    return null;
+                }
+
+                return job.GetMostRecentRunTime();
+            }
+            finally
             {
                 job.Close();
-                return null;
             }
-
-            DateTime mostRecentRunTime = job.GetMostRecentRunTime();
-            job.Close();
-            return mostRecentRunTime;
         }
 
         /// <summary>
@@ -241,49 +253,53 @@ namespace TorviRix
                 return null;
             }
 
-            if (job.Triggers[0].GetType() == typeof(DailyTrigger))
-            { 
-                DailyTrigger dt;
-                dt = job.Triggers[0] as DailyTrigger;
-                if (dt == null)
-                {
-                    return appointment;
-                }
-                appointment.Start = job.NextRunTime;
-                ri.Start = job.NextRunTime;
-                ri.Type = RecurrenceType.Daily;
-                ri.Periodicity = dt.DaysInterval;
-            }
-            else if (job.Triggers[0].GetType() == typeof(WeeklyTrigger))
+            try
             {
-                WeeklyTrigger wt;
-                wt = job.Triggers[0] as WeeklyTrigger;
-                if (wt == null)
-                {
-                    return appointment;
-
+                if (job.Triggers[0].GetType() == typeof(DailyTrigger))
+                { 
+                    DailyTrigger dt;
+                    dt = job.Triggers[0] as DailyTrigger;
+                    if (dt == null)
+                    {
+                        return appointment;
+                    }
+                    appointment.Start = job.NextRunTime;
+                    ri.Start = job.NextRunTime;
+                    ri.Type = RecurrenceType.Daily;
+                    ri.Periodicity = dt.DaysInterval;
                 }
-                appointment.Start = job.NextRunTime;
-                ri.Start = job.NextRunTime;
-                ri.Type = RecurrenceType.Weekly;
-                ri.WeekDays = GetWeekDays(wt.WeekDays);
-                ri.Periodicity = wt.WeeksInterval;
+                else if (job.Triggers[0].GetType() == typeof(WeeklyTrigger))
+                {
+                    WeeklyTrigger wt;
+                    wt = job.Triggers[0] as WeeklyTrigger;
+                    if (wt == null)
+                    {
+                        return appointment;
+
+                    }
+                    appointment.Start = job.NextRunTime;
+                    ri.Start = job.NextRunTime;
+                    ri.Type = RecurrenceType.Weekly;
+                    ri.WeekDays = GetWeekDays(wt.WeekDays);
+                    ri.Periodicity = wt.WeeksInterval;
+                }
+                else if (job.Triggers[0].GetType() == typeof(OnLogonTrigger))
+                {
+                    controller.RemoveRecurrence();
+                    return null;
+                }
+                else
+                {
+                    controller.RemoveRecurrence();
+                    return null;
+                }
+
+                return appointment;
             }
-            else if (job.Triggers[0].GetType() == typeof(OnLogonTrigger))
+            finally
             {
                 job.Close();
-                controller.RemoveRecurrence();
-                return null;
             }
-            else
-            {
-                job.Close();
-                controller.RemoveRecurrence();
-                return null;
-            }
-
-            job.Close();
-            return appointment;
 
         }
 
